@@ -1,10 +1,14 @@
-// Stand-in for the Windows Phone 7.1 runtime's Microsoft.Phone assemblies: only what MelroVan uses; Tap is the touch screen, Show prints what the phone would show.
+// Stand-in for the phone runtime's Microsoft.Phone and for the phone itself: it starts the app, runs its UI thread and prints its page.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
+using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
 
 namespace Microsoft.Phone.Controls
@@ -28,14 +32,6 @@ namespace Microsoft.Phone.Controls
 
     public class PhoneApplicationFrame : ContentControl
     {
-        public void Navigate(Uri source)
-        {
-            string path = source.OriginalString.TrimStart('/');
-            string type = XamlReader.Read(path).Attribute(XamlReader.X + "Class").Value;
-            PhoneApplicationPage page = (PhoneApplicationPage)Activator.CreateInstance(GetType().Assembly.GetType(type));
-            Content = page;
-            page.Open(new NavigationService(this));
-        }
     }
 
     public class Pivot : ItemsControl
@@ -111,6 +107,79 @@ namespace Microsoft.Phone.Tasks
         public void Show()
         {
             Console.WriteLine("To: " + To + "\nSubject: " + Subject + "\n" + Body);
+        }
+    }
+}
+
+namespace Microsoft.Phone
+{
+    public class PhoneDevice : SynchronizationContext
+    {
+        private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+        private static int pending;
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            queue.Add(() => d(state));
+        }
+
+        public override void OperationStarted()
+        {
+            pending++;
+        }
+
+        public override void OperationCompleted()
+        {
+            queue.Add(() => pending--);
+        }
+
+        public static void RunUntilIdle()
+        {
+            while (pending > 0 || queue.Count > 0)
+            {
+                queue.Take()();
+            }
+        }
+
+        public static PhoneApplicationFrame Start()
+        {
+            SetSynchronizationContext(new PhoneDevice());
+            string page = XamlReader.Read("Properties/WMAppManifest.xml").Descendants("DefaultTask").First().Attribute("NavigationPage").Value;
+            Application app = (Application)Activator.CreateInstance(typeof(PhoneDevice).Assembly.GetTypes().First(t => t.IsSubclassOf(typeof(Application))));
+            PhoneApplicationFrame frame = (PhoneApplicationFrame)app.RootVisual;
+            new NavigationService { Frame = frame }.Navigate(new Uri("/" + page, UriKind.Relative));
+            RunUntilIdle();
+            return frame;
+        }
+
+        public static string Show(object element)
+        {
+            switch (element)
+            {
+                case Pivot pivot:
+                    return pivot.Title + "\n" + string.Concat(pivot.Items.Select(Show));
+                case PivotItem item:
+                    return "[" + item.Header + "]\n" + Show(item.Content);
+                case ContentControl control:
+                    return Show(control.Content);
+                case StackPanel panel:
+                    return string.Concat(panel.Children.Select(Show));
+                case ListBox list:
+                    return string.Concat(list.ItemsSource.Cast<object>().Select(o => "  " + o.GetType().GetProperty(list.DisplayMemberPath).GetValue(o) + "\n"));
+                case TextBlock block:
+                    return block.Text + "\n";
+                case TextBox box:
+                    return box.Text + "\n";
+                case string text:
+                    return text + "\n";
+                default:
+                    return "";
+            }
+        }
+
+        public static void Main()
+        {
+            Console.Write(Show(Start().Content));
         }
     }
 }

@@ -1,5 +1,10 @@
-// Stand-in for the Windows Phone 7.1 runtime's System.Windows: only what MelroVan uses.
+// Stand-in for the phone runtime's System.Windows, with its XAML reader: only what MelroVan uses.
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
 using Microsoft.Phone.Controls;
 
 namespace System.Windows
@@ -55,6 +60,98 @@ namespace System.Windows
     public class DataTemplate
     {
     }
+
+    internal class XamlReader
+    {
+        internal static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
+        private object root;
+
+        internal static XElement Read(string path)
+        {
+            using (Stream stream = typeof(XamlReader).Assembly.GetManifestResourceStream(path))
+            {
+                return XDocument.Load(stream).Root;
+            }
+        }
+
+        internal static void Load(object component, string path)
+        {
+            new XamlReader { root = component }.Fill(component, Read(path));
+        }
+
+        private object Create(XElement element)
+        {
+            Assembly assembly = typeof(XamlReader).Assembly;
+            string ns = element.Name.NamespaceName;
+            string name = element.Name.LocalName;
+            Type type = ns.StartsWith("clr-namespace:")
+                ? assembly.GetType(ns.Substring(14).Split(';')[0] + "." + name)
+                : assembly.GetType("System.Windows.Controls." + name) ?? assembly.GetType("System.Windows." + name);
+            object obj = Activator.CreateInstance(type);
+            Fill(obj, element);
+            return obj;
+        }
+
+        private void Fill(object obj, XElement element)
+        {
+            foreach (XAttribute attribute in element.Attributes().Where(a => !a.IsNamespaceDeclaration && a.Name != X + "Class" && a.Name != X + "Key"))
+            {
+                string text = attribute.Value;
+                EventInfo ev = obj.GetType().GetEvent(attribute.Name.LocalName);
+                if (attribute.Name == X + "Name")
+                {
+                    ((FrameworkElement)root).Names[text] = obj;
+                }
+                else if (ev != null)
+                {
+                    ev.AddEventHandler(obj, Delegate.CreateDelegate(ev.EventHandlerType, root, text));
+                }
+                else
+                {
+                    PropertyInfo property = obj.GetType().GetProperty(attribute.Name.LocalName);
+                    property.SetValue(obj, text.StartsWith("{StaticResource ") ? Application.Current.Resources[text.Substring(16).TrimEnd('}')] : text);
+                }
+            }
+            if (obj is DataTemplate)
+            {
+                return;
+            }
+            foreach (XElement child in element.Elements())
+            {
+                string[] name = child.Name.LocalName.Split('.');
+                if (name.Length == 2)
+                {
+                    foreach (XElement value in child.Elements())
+                    {
+                        Add(obj, name[1], value);
+                    }
+                }
+                else
+                {
+                    Add(obj, new[] { "Content", "Children", "Items", "Buttons" }.First(p => obj.GetType().GetProperty(p) != null), child);
+                }
+            }
+        }
+
+        private void Add(object obj, string name, XElement element)
+        {
+            PropertyInfo property = obj.GetType().GetProperty(name);
+            object value = Create(element);
+            object current = property.GetValue(obj);
+            if (current is IDictionary)
+            {
+                ((IDictionary)current).Add(element.Attribute(X + "Key").Value, value);
+            }
+            else if (current is IList)
+            {
+                ((IList)current).Add(value);
+            }
+            else
+            {
+                property.SetValue(obj, value);
+            }
+        }
+    }
 }
 
 namespace System.Windows.Ink
@@ -86,16 +183,14 @@ namespace System.Windows.Navigation
 
     public class NavigationService
     {
-        private readonly PhoneApplicationFrame frame;
-
-        internal NavigationService(PhoneApplicationFrame frame)
-        {
-            this.frame = frame;
-        }
+        internal PhoneApplicationFrame Frame;
 
         public void Navigate(Uri source)
         {
-            frame.Navigate(source);
+            string type = XamlReader.Read(source.OriginalString.TrimStart('/')).Attribute(XamlReader.X + "Class").Value;
+            PhoneApplicationPage page = (PhoneApplicationPage)Activator.CreateInstance(GetType().Assembly.GetType(type));
+            Frame.Content = page;
+            page.Open(this);
         }
     }
 }
