@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Windows;
 using System.Windows.Controls;
+using MangaHub;
 using MelroVan.ViewModels;
 using Microsoft.Phone;
 using Microsoft.Phone.Controls;
@@ -14,21 +16,35 @@ namespace MelroVan.Tests
     public class AppTests
     {
         private readonly StringWriter screen = new StringWriter();
+        private HttpListener server;
 
         public AppTests()
         {
             Console.SetOut(screen);
         }
 
-        private static PhoneApplicationPage Start(string proxy)
+        private PhoneApplicationPage Start(bool withServer)
         {
-            WebRequest.DefaultWebProxy = new WebProxy(proxy);
+            int port = 1;
+            if (withServer)
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                server = Server.Start(port);
+                Server.Serve(server);
+            }
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port + "/");
             return (PhoneApplicationPage)PhoneDevice.Start().Content;
         }
 
-        private static ListBox List(PhoneApplicationPage page, int item)
+        private static PhoneApplicationPage Tap(PhoneApplicationPage page, int list, int item)
         {
-            return (ListBox)((PivotItem)((Pivot)page.Content).Items[item]).Content;
+            ListBox box = (ListBox)((PivotItem)((Pivot)page.Content).Items[list]).Content;
+            box.SelectedItem = box.ItemsSource.Cast<object>().ElementAt(item);
+            PhoneDevice.RunUntilIdle();
+            return (PhoneApplicationPage)((App)Application.Current).RootFrame.Content;
         }
 
         private static string[] Names(string key)
@@ -36,28 +52,76 @@ namespace MelroVan.Tests
             return ((ComicList)Application.Current.Resources[key]).Select(c => c.Name).ToArray();
         }
 
+        private static void AssertListsFromCatalog()
+        {
+            Assert.Equal(new[] { "火影忍者", "海贼王", "忍者乱太郎" }, Names("HotList"));
+            Assert.Equal(new[] { "忍者乱太郎", "海贼王", "火影忍者" }, Names("NewList"));
+            Assert.Equal(new[] { "海贼王", "忍者乱太郎" }, Names("RecommentList"));
+        }
+
+        [Fact]
+        public void Start_FillsTheListsFromTheServer()
+        {
+            Start(true);
+            AssertListsFromCatalog();
+        }
+
+        [Fact]
+        public void Refresh_FillsEachListAgainOnce()
+        {
+            Start(true).ApplicationBar.Buttons[0].Tap();
+            PhoneDevice.RunUntilIdle();
+            AssertListsFromCatalog();
+        }
+
+        [Fact]
+        public void Search_ListsTheComicsWhoseNameHoldsTheText()
+        {
+            PhoneApplicationPage page = Start(true);
+            ((TextBox)page.FindName("tbSearchName")).Text = "忍者";
+            ((Button)page.FindName("button1")).Tap();
+            PhoneDevice.RunUntilIdle();
+            Assert.Equal(new[] { "火影忍者", "忍者乱太郎" }, Names("SearchList"));
+        }
+
+        [Fact]
+        public void OpenComic_ShowsItsCoverDescriptionTitleAndChapters()
+        {
+            PhoneApplicationPage page = Tap(Start(true), 0, 1);
+            Assert.Equal("海贼王", ((Pivot)page.FindName("pContent")).Title);
+            Assert.Equal(100, ((TextBlock)page.FindName("tbDescription")).Text.Length);
+            Assert.Equal(new Uri("http://img.example/c1.jpg"), ((Image)page.FindName("imgPic")).Source.UriSource);
+            Assert.Equal(new[] { "第1话", "第2话" }, ((ChapterList)Application.Current.Resources["ChapterList"]).Select(c => c.Name));
+        }
+
+        [Fact]
+        public void OpenComic_ServerGone_ShowsTimeout()
+        {
+            PhoneApplicationPage page = Start(true);
+            server.Stop();
+            Tap(page, 0, 0);
+            Assert.Contains("连接超时", screen.ToString());
+        }
+
         [Fact]
         public void ServerUnreachable_EachListHoldsTimeout_AndTappingItOpensNothing()
         {
-            PhoneApplicationPage page = Start("http://127.0.0.1:1/");
+            PhoneApplicationPage page = Start(false);
             Assert.All(new[] { "HotList", "NewList", "RecommentList" }, key => Assert.Equal(new[] { "连接超时" }, Names(key)));
-            ListBox hot = List(page, 0);
-            hot.SelectedItem = ((ComicList)hot.ItemsSource)[0];
-            PhoneDevice.RunUntilIdle();
-            Assert.Same(page, ((App)Application.Current).RootFrame.Content);
+            Assert.Same(page, Tap(page, 0, 0));
         }
 
         [Fact]
         public void About_ShowsTheAboutText()
         {
-            Start("http://127.0.0.1:1/").ApplicationBar.MenuItems[0].Tap();
+            Start(false).ApplicationBar.MenuItems[0].Tap();
             Assert.Contains("SyroNia Ver3.0", screen.ToString());
         }
 
         [Fact]
         public void Feedback_ComposesTheFeedbackMail()
         {
-            Start("http://127.0.0.1:1/").ApplicationBar.MenuItems[1].Tap();
+            Start(false).ApplicationBar.MenuItems[1].Tap();
             Assert.Contains("To: feedback@mail.example\nSubject: SyroNia 反馈", screen.ToString());
         }
     }
