@@ -14,19 +14,14 @@ namespace MangaHub
 
         public static Task Main(string[] args)
         {
-            return Serve(Start(args.Length > 0 ? int.Parse(args[0]) : 8088));
+            return Serve(args.Length > 0 ? int.Parse(args[0]) : 8088);
         }
 
-        public static HttpListener Start(int port)
+        public static async Task Serve(int port)
         {
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://*:" + port + "/");
             listener.Start();
-            return listener;
-        }
-
-        public static async Task Serve(HttpListener listener)
-        {
             while (true)
             {
                 HttpListenerContext context = await listener.GetContextAsync();

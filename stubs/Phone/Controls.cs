@@ -1,4 +1,4 @@
-// Stand-in for the phone runtime's System.Windows.Controls: only what MelroVan uses; Tap and SelectedItem are the touch screen.
+// Stand-in for the phone runtime's System.Windows.Controls; Tap and SelectedItem are the touch screen.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the phone's markup compiler: what it generates for each XAML class, its x:Name fields and InitializeComponent.
+// Stand-in for the phone's markup compiler: each XAML class's x:Name fields and InitializeComponent.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -40,6 +40,14 @@ namespace MelroVan.View
             imgPic = (Image)FindName("imgPic");
             tbDescription = (TextBlock)FindName("tbDescription");
             pContent = (Pivot)FindName("pContent");
+        }
+    }
+
+    public partial class Page
+    {
+        public void InitializeComponent()
+        {
+            Application.LoadComponent(this, new Uri("/MelroVan;component/View/Page.xaml", UriKind.Relative));
         }
     }
 }

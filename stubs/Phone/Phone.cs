@@ -1,4 +1,4 @@
-// Stand-in for the phone runtime's Microsoft.Phone and for the phone itself: it starts the app, runs its UI thread and prints its page.
+// Stand-in for the phone runtime's Microsoft.Phone, and for the phone that starts the app and shows its page.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -168,10 +168,6 @@ namespace Microsoft.Phone
                     return string.Concat(list.ItemsSource.Cast<object>().Select(o => "  " + o.GetType().GetProperty(list.DisplayMemberPath).GetValue(o) + "\n"));
                 case TextBlock block:
                     return block.Text + "\n";
-                case TextBox box:
-                    return box.Text + "\n";
-                case string text:
-                    return text + "\n";
                 default:
                     return "";
             }

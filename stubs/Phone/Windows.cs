@@ -1,7 +1,6 @@
-// Stand-in for the phone runtime's System.Windows, with its XAML reader: only what MelroVan uses.
+// Stand-in for the phone runtime's System.Windows, with its XAML reader.
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
@@ -68,10 +67,7 @@ namespace System.Windows
 
         internal static XElement Read(string path)
         {
-            using (Stream stream = typeof(XamlReader).Assembly.GetManifestResourceStream(path))
-            {
-                return XDocument.Load(stream).Root;
-            }
+            return XDocument.Load(typeof(XamlReader).Assembly.GetManifestResourceStream(path)).Root;
         }
 
         internal static void Load(object component, string path)
@@ -138,13 +134,13 @@ namespace System.Windows
             PropertyInfo property = obj.GetType().GetProperty(name);
             object value = Create(element);
             object current = property.GetValue(obj);
-            if (current is IDictionary)
+            if (current is IDictionary dictionary)
             {
-                ((IDictionary)current).Add(element.Attribute(X + "Key").Value, value);
+                dictionary.Add(element.Attribute(X + "Key").Value, value);
             }
-            else if (current is IList)
+            else if (current is IList list)
             {
-                ((IList)current).Add(value);
+                list.Add(value);
             }
             else
             {

@@ -16,7 +16,6 @@ namespace MelroVan.Tests
     public class AppTests
     {
         private readonly StringWriter screen = new StringWriter();
-        private HttpListener server;
 
         public AppTests()
         {
@@ -32,8 +31,7 @@ namespace MelroVan.Tests
                 probe.Start();
                 port = ((IPEndPoint)probe.LocalEndpoint).Port;
                 probe.Stop();
-                server = Server.Start(port);
-                Server.Serve(server);
+                Server.Serve(port);
             }
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port + "/");
             return (PhoneApplicationPage)PhoneDevice.Start().Content;
@@ -95,10 +93,17 @@ namespace MelroVan.Tests
         }
 
         [Fact]
+        public void ReadChapter_ShowsItsPagesInOrder()
+        {
+            Assert.IsType<View.Page>(Tap(Tap(Start(true), 0, 1), 1, 1));
+            Assert.Equal(new[] { "http://img.example/c1-2-1.jpg", "http://img.example/c1-2-2.jpg" }, ((PageList)Application.Current.Resources["PageList"]).Select(p => p.URL));
+        }
+
+        [Fact]
         public void OpenComic_ServerGone_ShowsTimeout()
         {
             PhoneApplicationPage page = Start(true);
-            server.Stop();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1/");
             Tap(page, 0, 0);
             Assert.Contains("连接超时", screen.ToString());
         }

@@ -36,7 +36,28 @@ namespace MelroVan.Controller
             c.DownloadStringAsync(new Uri(URL.URL_SEARCHCOMIC + "&k=" + name+"{|}"+author));
         }
         public void GetPageList(string chapterGuid)
-        { }
+        {
+            WebClient c = new WebClient();
+            c.DownloadStringCompleted += (sender, e) =>
+            {
+                if (e.Error == null)
+                {
+                    PageList pl = App.Current.Resources["PageList"] as PageList;
+                    pl.Clear();
+                    Helper.Binder b = new Helper.Binder();
+                    PageList t_pl = b.BindPageList(e.Result);
+                    foreach (PageModel pm in t_pl)
+                    {
+                        pl.Add(pm);
+                    }
+                }
+                else
+                {
+                    MessageBox.Show("连接超时");
+                }
+            };
+            c.DownloadStringAsync(new Uri(URL.URL_GETPAGELIST + "&id=" + chapterGuid));
+        }
         public void GetChapterList(string comicGuid)
         {
             WebClient c = new WebClient();
