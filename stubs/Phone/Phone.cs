@@ -152,7 +152,7 @@ namespace Microsoft.Phone
             return frame;
         }
 
-        public static string Show(object element)
+        private static string Show(object element)
         {
             switch (element)
             {
