@@ -16,12 +16,9 @@ namespace MelroVan.Helper
 
             XDocument doc = XDocument.Parse(xmlStr);
 
-            XElement x = (XElement)doc.Root;
-            var query = from item in x.Elements("Comic") select item;
-            foreach (var item in query)
+            foreach (var item in doc.Root.Elements("Comic"))
             {
-                ComicModel c = BindComicSingle(item);
-                list.Add(c);
+                list.Add(BindComicSingle(item));
             }
             return list.ToArray();
         }
@@ -31,9 +28,7 @@ namespace MelroVan.Helper
 
             XDocument doc = XDocument.Parse(xml);
 
-            XElement x = (XElement)doc.Root;
-            var query = from item in x.Elements("Chapter") select item;
-            foreach (var item in query)
+            foreach (var item in doc.Root.Elements("Chapter"))
             {
                 ChapterModel c = new ChapterModel();
                 c.ComicGuid = item.Attribute("ComicGuid").Value;
@@ -52,9 +47,7 @@ namespace MelroVan.Helper
 
             XDocument doc = XDocument.Parse(xml);
 
-            XElement x = (XElement)doc.Root;
-            var query = from item in x.Elements("Page") select item;
-            foreach (var item in query)
+            foreach (var item in doc.Root.Elements("Page"))
             {
                 PageModel c = new PageModel();
                 c.CreateTime = item.Attribute("CreateTime").Value;
