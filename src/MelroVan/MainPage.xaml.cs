@@ -28,7 +28,7 @@ namespace MelroVan
         }
         void MainPage_Loaded(object sender, RoutedEventArgs e)
         {
-            MelroVan.Controller.ComicController c = new Controller.ComicController();
+            Controller.ComicController c = new Controller.ComicController();
             c.GetHotList();
             c.GetNewList();
             c.GetRecommentList();

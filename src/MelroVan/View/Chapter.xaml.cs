@@ -26,8 +26,7 @@ namespace MelroVan.View
             {
                 list.Clear();
             }
-            ComicModel com = PhoneApplicationService.Current.State["SelectedComic"] as ComicModel;
-            this.comicModel = com;
+            this.comicModel = PhoneApplicationService.Current.State["SelectedComic"] as ComicModel;
             imgPic.Source = new BitmapImage(new Uri(this.comicModel.Face));
             tbDescription.Text = this.comicModel.Description;
             this.pContent.Title = this.comicModel.Name;
