@@ -100,12 +100,12 @@ namespace MelroVan.Controller
                     }
                 }
                 else {
-                    ComicList searchList = App.Current.Resources["HotList"] as ComicList;
-                    searchList.Clear();
+                    ComicList hotList = App.Current.Resources["HotList"] as ComicList;
+                    hotList.Clear();
                     ComicModel m = new ComicModel();
                     m.Name = "连接超时";
                     m.GuidID = "";
-                    searchList.Add(m);
+                    hotList.Add(m);
                 }
             };
             c.DownloadStringAsync(new Uri(URL.URL_HOTLIST));
@@ -117,22 +117,22 @@ namespace MelroVan.Controller
             {
                 if (e.Error == null)
                 {
-                    ComicList hotList = App.Current.Resources["NewList"] as ComicList;
-                    hotList.Clear();
+                    ComicList newList = App.Current.Resources["NewList"] as ComicList;
+                    newList.Clear();
                     Helper.Binder b = new Helper.Binder();
                     ComicModel[] c_list = b.BindComic(e.Result);
                     foreach (ComicModel com in c_list)
                     {
-                        hotList.Add(com);
+                        newList.Add(com);
                     }
                 }
                 else {
-                    ComicList searchList = App.Current.Resources["NewList"] as ComicList;
-                    searchList.Clear();
+                    ComicList newList = App.Current.Resources["NewList"] as ComicList;
+                    newList.Clear();
                     ComicModel m = new ComicModel();
                     m.Name = "连接超时";
                     m.GuidID = "";
-                    searchList.Add(m);
+                    newList.Add(m);
                 }
 
             };
@@ -156,12 +156,12 @@ namespace MelroVan.Controller
                     }
                 }
                 else {
-                    ComicList searchList = App.Current.Resources["RecommentList"] as ComicList;
-                    searchList.Clear();
+                    ComicList list = App.Current.Resources["RecommentList"] as ComicList;
+                    list.Clear();
                     ComicModel m = new ComicModel();
                     m.Name = "连接超时";
                     m.GuidID = "";
-                    searchList.Add(m);
+                    list.Add(m);
                 }
 
 
