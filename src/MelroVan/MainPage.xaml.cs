@@ -31,7 +31,7 @@ namespace MelroVan
             Controller.ComicController c = new Controller.ComicController();
             c.GetHotList();
             c.GetNewList();
-            c.GetRecommentList();
+            c.GetRecommendList();
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)
@@ -63,7 +63,7 @@ namespace MelroVan
             Controller.ComicController c = new Controller.ComicController();
             c.GetHotList();
             c.GetNewList();
-            c.GetRecommentList();
+            c.GetRecommendList();
         }
 
         private void ApplicationBarMenuItem_Click(object sender, EventArgs e)

@@ -54,7 +54,7 @@ namespace MelroVan.Tests
         {
             Assert.Equal(new[] { "火影忍者", "海贼王", "忍者乱太郎" }, Names("HotList"));
             Assert.Equal(new[] { "忍者乱太郎", "海贼王", "火影忍者" }, Names("NewList"));
-            Assert.Equal(new[] { "海贼王", "忍者乱太郎" }, Names("RecommentList"));
+            Assert.Equal(new[] { "海贼王", "忍者乱太郎" }, Names("RecommendList"));
         }
 
         [Fact]
@@ -112,7 +112,7 @@ namespace MelroVan.Tests
         public void ServerUnreachable_EachListHoldsTimeout_AndTappingItOpensNothing()
         {
             PhoneApplicationPage page = Start(false);
-            Assert.All(new[] { "HotList", "NewList", "RecommentList" }, key => Assert.Equal(new[] { "连接超时" }, Names(key)));
+            Assert.All(new[] { "HotList", "NewList", "RecommendList" }, key => Assert.Equal(new[] { "连接超时" }, Names(key)));
             Assert.Same(page, Tap(page, 0, 0));
         }
 

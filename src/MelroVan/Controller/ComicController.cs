@@ -138,7 +138,7 @@ namespace MelroVan.Controller
             };
             c.DownloadStringAsync(new Uri(URL.URL_NEWLIST));
         }
-        public void GetRecommentList()
+        public void GetRecommendList()
         {
 
             WebClient c = new WebClient();
@@ -146,7 +146,7 @@ namespace MelroVan.Controller
             {
                 if (e.Error == null)
                 {
-                    ComicList list = App.Current.Resources["RecommentList"] as ComicList;
+                    ComicList list = App.Current.Resources["RecommendList"] as ComicList;
                     list.Clear();
                     Helper.Binder b = new Helper.Binder();
                     ComicModel[] c_list = b.BindComic(e.Result);
@@ -156,7 +156,7 @@ namespace MelroVan.Controller
                     }
                 }
                 else {
-                    ComicList list = App.Current.Resources["RecommentList"] as ComicList;
+                    ComicList list = App.Current.Resources["RecommendList"] as ComicList;
                     list.Clear();
                     ComicModel m = new ComicModel();
                     m.Name = "连接超时";
